@@ -1,0 +1,62 @@
+using System;
+
+namespace KeyPrs {
+    class Program {
+        static int Main(string[] args) {
+            String password = "";
+            switch (args.Length) {
+                case 0:
+                    Console.WriteLine("\nKeyPrs v0.1");
+                    Console.WriteLine("\nThis is a Tool like Choice.com\nWhen you Input the Keys, it will Return the Order of the Key Inputed.");
+                    Console.WriteLine("\nKeyPrs [Keys]");
+                    Console.WriteLine("KeyPrs /p [PassWord]");
+                    Console.WriteLine("\n\t[Keys]       Keys to Input");
+                    Console.WriteLine("\t[Password]   PassWord to Check");
+                    Console.WriteLine("\nKeyPrs can Input the Unicode, Not only the KeyCode.");
+                    Console.WriteLine("\nFor Example:");
+                    Console.WriteLine("\nKeyPrs aA\n");
+                    Console.WriteLine("When you Press Key \"a\", it will Return 0;");
+                    Console.WriteLine("When you Press Key \"Shift + a\"(or Caps A), it will Return 1.");
+                    Console.WriteLine("");
+                    Console.WriteLine("It means KeyPrs allow to input like \"KeyPrs @#`~\".");
+                    return 0;
+                case 1:
+                    ConsoleKeyInfo cki;
+                    String aResult = args[0];
+                    char[] aResults = new char[aResult.Length];
+                    for (int i = 0; i < aResult.Length; i++) {
+                        aResults.SetValue(Convert.ToChar(aResult.Substring(i, 1)), i);
+                    }
+                    while (true) {
+                        cki = Console.ReadKey(true);
+                        for (int i = 0; i < aResults.Length; i++) {
+                            if (cki.KeyChar == aResults[i]) {
+                                return i;
+                            }
+                        }
+                    }
+                case 2:
+                    ConsoleKeyInfo cki2;
+                    String aResult2 = args[1];
+                    String option = args[0];
+                    if (option != "/p") {
+                        return 1;
+                    }
+                    while (true) {
+                        cki2 = Console.ReadKey(true);
+                        if (Convert.ToInt32(cki2.KeyChar) == 13) {
+                            Console.WriteLine("");
+                            if (password == aResult2) {
+                                return 0;
+                            }
+                            return 1;
+                        }
+                        password = password + Convert.ToString(cki2.KeyChar);
+                        Console.Write("*");
+                    }
+                default:
+                    return 0;
+            }
+        }
+    }
+}
