@@ -33,6 +33,19 @@ public class CStyTests
     [InlineData("CSty /scp 7 4; CSty /sbcp 3 2; CSty /curt", 6)]
     public void AnswersThroughItsExitCode(string line, int code) => Assert.Equal(code, Code(line));
 
+    // The Windows console's own state, kept by stubs/Console.cs in CSty.console in TMPDIR.
+    [Theory]
+    [InlineData("CSty /gnl", null, 1)]
+    [InlineData("CSty /gnl", "NumberLock=True", 0)]
+    [InlineData("CSty /gcl", null, 1)]
+    [InlineData("CSty /gcl", "CapsLock=True", 0)]
+    [InlineData("CSty /curs", null, 25)]
+    [InlineData("CSty /scs 50; CSty /curs", null, 50)]
+    [InlineData("CSty /gbh", null, 30)]
+    [InlineData("CSty /sbf 200 120; CSty /gbh", null, 200)]
+    [InlineData("CSty /sbf 200 120; CSty /gbw", null, 120)]
+    public void KeepsTheConsoleState(string line, string consoleState, int code) => Assert.Equal(code, Code(line, consoleState));
+
     [Fact]
     public void FourArgumentsExitWithTwo() => Assert.Equal(2, Programs.Start("CSty", "/scp", "1", "2", "3").Code);
 }

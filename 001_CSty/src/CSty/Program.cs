@@ -97,7 +97,7 @@ namespace CSty
                                     Console.SetCursorPosition(Console.CursorLeft+arg1, Console.CursorTop+arg2);
                                     return 0;
                                 case "/sbf":
-                                    Console.SetBufferSize(arg1, arg2);
+                                    Console.SetBufferSize(arg2, arg1);
                                     return 0;
 
                             }
