@@ -24,10 +24,10 @@ namespace CSty
 
         static string Get(string name, object fallback) => Load().TryGetValue(name, out string value) ? value : fallback.ToString();
 
-        static void Set(string name, object value)
+        static void Set(params (string Name, object Value)[] values)
         {
             var state = Load();
-            state[name] = value.ToString();
+            foreach (var (name, value) in values) state[name] = value.ToString();
             File.WriteAllLines(StateFile, state.Select(pair => pair.Key + "=" + pair.Value));
         }
 
@@ -46,15 +46,11 @@ namespace CSty
         public static int CursorSize
         {
             get => int.Parse(Get("CursorSize", 25));
-            set => Set("CursorSize", value);
+            set => Set(("CursorSize", value));
         }
 
         public static void SetCursorPosition(int left, int top) => System.Console.SetCursorPosition(left, top);
 
-        public static void SetBufferSize(int width, int height)
-        {
-            Set("BufferWidth", width);
-            Set("BufferHeight", height);
-        }
+        public static void SetBufferSize(int width, int height) => Set(("BufferWidth", width), ("BufferHeight", height));
     }
 }
