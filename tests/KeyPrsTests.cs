@@ -23,10 +23,11 @@ public class KeyPrsTests
     [Theory]
     [InlineData("s3cret", 0)]
     [InlineData("s3creT", 1)]
+    [InlineData("s3crx BSpace et", 0)]
     public void PasswordIsMaskedAndChecked(string typed, int code)
     {
         using var terminal = new Terminal("KeyPrs /p s3cret");
-        terminal.Type(typed, "Enter");
+        terminal.Type([.. typed.Split(' '), "Enter"]);
         Assert.Equal(code, terminal.Code);
         Assert.Equal("******", terminal.Screen);
     }

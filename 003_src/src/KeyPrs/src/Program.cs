@@ -51,6 +51,13 @@ namespace KeyPrs {
                             }
                             return 1;
                         }
+                        if (cki2.Key == ConsoleKey.Backspace) {
+                            if (password.Length > 0) {
+                                password = password.Substring(0, password.Length - 1);
+                                Console.Write("\b \b");
+                            }
+                            continue;
+                        }
                         password = password + Convert.ToString(cki2.KeyChar);
                         Console.Write("*");
                     }
