@@ -6,11 +6,9 @@ namespace CSty
     {
         static int Main(string[] args)
         {
-            int ArgCount;
-            ArgCount = args.Length;
             string arg0;
             int arg1, arg2;
-            switch (ArgCount)
+            switch (args.Length)
             {
                 case 0:
                      Console.WriteLine("\nCSty v0.1");
