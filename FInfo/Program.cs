@@ -7,8 +7,7 @@ namespace FInfo
     {
         static void Main(string[] args)
         {
-            int l = args.Length;
-            switch (l)
+            switch (args.Length)
             {
                 case 0:
                     Console.WriteLine("FInfo Command Tool, Made By Jordan Hale");
@@ -53,18 +52,18 @@ namespace FInfo
                             return;
                         case "/ra":
                             string path3 = Path.GetFullPath(args[1]);
-                            string File1 = File.ReadAllText(path3);
-                            Console.WriteLine(File1);
+                            string text = File.ReadAllText(path3);
+                            Console.WriteLine(text);
                             return;
                         case "/tl":
                             string path4 = Path.GetFullPath(args[1]);
-                            string[] File2 = File.ReadAllLines(path4);
-                            Console.WriteLine(File2.Length);
+                            string[] lines = File.ReadAllLines(path4);
+                            Console.WriteLine(lines.Length);
                             return;
                         case "/fb":
                             string path5 = Path.GetFullPath(args[1]);
-                            FileInfo File3 = new FileInfo(path5);
-                            Console.WriteLine(File3.Length);
+                            FileInfo fileInfo = new FileInfo(path5);
+                            Console.WriteLine(fileInfo.Length);
                             return;
                         default:
                             Console.WriteLine("Arguments Error");
@@ -75,8 +74,8 @@ namespace FInfo
                     {
                         case "/rlu":
                             string path6 = Path.GetFullPath(args[2]);
-                            string[]  File4 = File.ReadAllLines(path6);
-                            Console.WriteLine(File4[Convert.ToInt32(args[1]) - 1]);
+                            string[] lines = File.ReadAllLines(path6);
+                            Console.WriteLine(lines[Convert.ToInt32(args[1]) - 1]);
                             return;
                         default:
                             Console.WriteLine("Arguments Error");
