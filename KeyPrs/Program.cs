@@ -22,31 +22,31 @@ namespace KeyPrs {
                     return 0;
                 case 1:
                     ConsoleKeyInfo cki;
-                    String aResult = args[0];
-                    char[] aResults = new char[aResult.Length];
-                    for (int i = 0; i < aResult.Length; i++) {
-                        aResults.SetValue(Convert.ToChar(aResult.Substring(i, 1)), i);
+                    String keys = args[0];
+                    char[] keyChars = new char[keys.Length];
+                    for (int i = 0; i < keys.Length; i++) {
+                        keyChars[i] = keys[i];
                     }
                     while (true) {
                         cki = Console.ReadKey(true);
-                        for (int i = 0; i < aResults.Length; i++) {
-                            if (cki.KeyChar == aResults[i]) {
+                        for (int i = 0; i < keyChars.Length; i++) {
+                            if (cki.KeyChar == keyChars[i]) {
                                 return i;
                             }
                         }
                     }
                 case 2:
                     ConsoleKeyInfo cki2;
-                    String aResult2 = args[1];
+                    String expectedPassword = args[1];
                     String option = args[0];
                     if (option != "/p") {
                         return 1;
                     }
                     while (true) {
                         cki2 = Console.ReadKey(true);
-                        if (Convert.ToInt32(cki2.KeyChar) == 13) {
+                        if (cki2.KeyChar == '\r') {
                             Console.WriteLine("");
-                            if (password == aResult2) {
+                            if (password == expectedPassword) {
                                 return 0;
                             }
                             return 1;
@@ -58,7 +58,7 @@ namespace KeyPrs {
                             }
                             continue;
                         }
-                        password = password + Convert.ToString(cki2.KeyChar);
+                        password = password + cki2.KeyChar;
                         Console.Write("*");
                     }
                 default:
